@@ -82,26 +82,23 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
 
-        public GameObject(string name, params Type[] components)   // made in the scene being loaded
+        public GameObject(string name, params Type[] components)   // made in the scene being loaded, with a Transform first
         {
             this.name = name;
-            transform = (Transform)AddComponent(typeof(Transform));
-            foreach (Type type in components) AddComponent(type);
+            foreach (Type type in components.Prepend(typeof(Transform)))
+            {
+                var component = (Component)Activator.CreateInstance(type);
+                component.gameObject = this;
+                this.components.Add(component);
+            }
+            transform = GetComponent<Transform>();
             Engine.objects.Add(this);
-        }
-
-        public Component AddComponent(Type type)
-        {
-            var component = (Component)Activator.CreateInstance(type);
-            component.gameObject = this;
-            components.Add(component);
-            return component;
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public void SetActive(bool value) => activeSelf = value;
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
-        internal IEnumerable<Component> scripts => components.Where(c => c is MonoBehaviour).ToArray();
+        internal IEnumerable<MonoBehaviour> scripts => components.OfType<MonoBehaviour>();
     }
 
     public class Component : Object
@@ -175,7 +172,7 @@ namespace UnityEngine
             scenes[scene]();
         }
 
-        static IEnumerable<Component> Scripts() => objects.Where(o => o.activeSelf).SelectMany(o => o.scripts).ToArray();
+        static IEnumerable<MonoBehaviour> Scripts() => objects.Where(o => o.activeSelf).SelectMany(o => o.scripts).ToArray();
 
         static void Call(MonoBehaviour script, string message)   // called by name, whatever its access
         {
