@@ -40,11 +40,6 @@ namespace UnityEngine
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
-    public static class Mathf
-    {
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
-    }
-
     public static class Input
     {
         internal static KeyCode[] pressed = new KeyCode[0];   // keys pressed in this frame

@@ -35,6 +35,6 @@ public class DollAnimated : MonoBehaviour
     }
     private void ChooseMoveDirection()
     {
-        currentMoveDirection = Mathf.FloorToInt(Random.Range(0, moveDirections.Length));
+        currentMoveDirection = Random.Range(0, moveDirections.Length);
     }
 }
