@@ -36,7 +36,7 @@ public class MoveController : MonoBehaviour
     // this function will be return random typeMove,   with the goal moving the dolls random
     private int CreateRandomAction()
     {
-        int typeMove = Random.Range(1, 3);     // randomNum := typeMove => {1,2}
+        int typeMove = Random.Range(1, 3);     // typeMove => {1,2}
         dollAnimation.SetInteger("TypeMove", typeMove);  // change  characteristic of the dolls when they act.
         return typeMove;
     }
